@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class TestRandomPlayer : MonoBehaviour
+{
+    public GameObject[] Players;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        var index = Random.Range(0, 40);
+        Players[index].SetActive(true);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class TestWrite : MonoBehaviour
+{
+    public int GroundNumber;
+    public string[] values;
+    public Vector3 pos;
+    public string fileName = "Count";
+    private string GroundNumberString = "GroundNumberString";
+    void Awake()
+    {
+    }
+    void Start()
+    {
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (Input.GetKeyDown("u"))
+        {
+            Loading();
+        }
+    }
+    public void Loading()
+    {
+        string a = PlayerPrefs.GetString(fileName, "notfound");
+        if (a != "notfound")
+        {
+            string[] parts = a.Split(new string[] { ",", "(", ")", " " }, System.StringSplitOptions.RemoveEmptyEntries);
+            values = parts;
+            pos.x = float.Parse(values[0]);
+            pos.y = float.Parse(values[1]);
+            pos.z = float.Parse(values[2]);
+        }
+    }
+}

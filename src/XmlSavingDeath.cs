@@ -1,0 +1,95 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using System.IO;
+using System.Xml;
+using System.Xml.Linq;
+using System.Xml.Serialization;
+
+//this is to save the death zone position in xml
+public class XmlSavingDeath : MonoBehaviour
+{
+    private string path;
+    public string fileName;
+    public string LoadString;
+    public string GetTranform;
+
+    public float DeathID;
+
+    private void Awake()
+    {
+        //this line is for getting the scene name
+        fileName = SceneManager.GetActiveScene().name;
+        path = getPath();
+    }
+
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        LoadDeathId();
+        DeathID++;
+
+        double Tx = transform.position.x;
+        double Ty = transform.position.y;
+        double Tz = transform.position.z;
+        double Sx = transform.localScale.x;
+        double Sy = transform.localScale.y;
+        double Sz = transform.localScale.z;
+
+        GetTranform = Tx.ToString() + "," + Ty.ToString() + "," + Tz.ToString() + "," + Sx.ToString() + "," + Sy.ToString() + "," + Sz.ToString();
+
+        if (File.Exists(path))
+        {
+            AddString();
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+    }
+
+    //Writing the data into XML
+    public void AddString()
+    {
+        XDocument document = XDocument.Load(path);
+        XElement root = document.Element("Information");
+        root.Add(new XElement("Death" + DeathID, GetTranform));
+        document.Save(path);
+
+        SavingDeathID();
+    }
+
+    //Function to call the save xml ID for the scene
+    public void SavingDeathID()
+    {
+        XmlDocument doc = new XmlDocument();
+        doc.XmlResolver = null;
+        doc.Load(path);
+
+        doc.SelectSingleNode("Information/ DeathID").InnerText = DeathID.ToString();
+
+        doc.Save(path);
+    }
+
+    //for loading the DeathID xml
+    public void LoadDeathId()
+    {
+        XmlTextReader reader = new XmlTextReader(path);
+        reader.XmlResolver = null;
+        while (reader.Read())
+        {
+            if (reader.IsStartElement("DeathID") && !reader.IsEmptyElement)
+            {
+                var data = reader.ReadString();
+                DeathID = float.Parse(data);
+            }
+        }
+        reader.Close();
+    }
+    //Get the path and file name
+    string getPath()
+    {
+        return Application.persistentDataPath + fileName;
+    }
+}

@@ -1,0 +1,60 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using System.IO;
+using System.Xml.Linq;
+using System.Xml.Serialization;
+
+//this is to save the finish position in xml
+public class XmlSavingFinish : MonoBehaviour
+{
+    private string path;
+    public string fileName;
+    public string LoadString;
+    public string GetTranform;
+
+    private void Awake()
+    {
+        //this line is for getting the scene name
+        fileName = SceneManager.GetActiveScene().name;
+        path = getPath();
+    }
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        double Tx = transform.position.x;
+        double Ty = transform.position.y;
+        double Tz = transform.position.z;
+        double Sx = transform.localScale.x;
+        double Sy = transform.localScale.y;
+        double Sz = transform.localScale.z;
+
+        GetTranform = Tx.ToString() + "," + Ty.ToString() + "," + Tz.ToString() + "," + Sx.ToString() + "," + Sy.ToString() + "," + Sz.ToString();
+
+        if (File.Exists(path))
+        {
+            AddString();
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+    }
+
+    //Writing the data into XML
+    public void AddString()
+    {
+        XDocument document = XDocument.Load(path);
+        XElement root = document.Element("Information");
+        root.Add(new XElement("Finish", GetTranform));
+        document.Save(path);
+    }
+
+
+    //Get the path and file name
+    string getPath()
+    {
+        return Application.persistentDataPath + fileName;
+    }
+}
