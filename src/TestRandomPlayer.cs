@@ -7,7 +7,7 @@ public class TestRandomPlayer : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        var index = Random.Range(0, 40);
+        var index = Random.Range(0, 39);
         Players[index].SetActive(true);
     }
 

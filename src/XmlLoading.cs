@@ -1,4 +1,3 @@
-using RPG.Characters;
 using System.Xml;
 using System.Xml.Serialization;
 using UnityEngine;

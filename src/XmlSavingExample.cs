@@ -1,4 +1,3 @@
-using RPG.Characters;
 using System.IO;
 using System.Xml;
 using System.Xml.Linq;

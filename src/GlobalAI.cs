@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GlobalAI : MonoBehaviour
+{
+    public float MinSpeedPlanes;
+    public float MaxSpeedPlanes;
+}
