@@ -63,7 +63,7 @@ public static class Program
     }
 
     // a name or a tag; NAME#k the k-th object of that name
-    static GameObject Find(string text)
+    public static GameObject Find(string text)
     {
         string[] parts = text.Split('#');
         int k = parts.Length == 2 && int.TryParse(parts[1], out int n) ? n : 1;
@@ -76,7 +76,7 @@ public static class Program
         return found;
     }
 
-    static void Touch(bool meet, GameObject o, GameObject other)
+    public static void Touch(bool meet, GameObject o, GameObject other)
     {
         if (o == null || other == null)
         {
