@@ -107,7 +107,7 @@ public static class Program
             return;
         }
         Console.WriteLine(Describe(o) + " tag " + o.tag + (o.activeSelf ? " active" : " inactive"));
-        foreach (Component c in o.Components.Skip(1))
+        foreach (Component c in o.GetComponents<Component>().Skip(1))
         {
             string fields = string.Join(", ", c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
                 .Select(f => f.Name + "=" + Format(f.GetValue(c))));

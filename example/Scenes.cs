@@ -283,6 +283,19 @@ public static class Scenes
         return traps;
     }
 
+    // the basic level builder, off until the scene's controller turns it on
+    static AICreator Creator(Course c, GameObject ground, GameObject death, GameObject checkpoint, GameObject finish)
+    {
+        AICreator creator = Obj("AICreator").AddComponent<AICreator>();
+        creator.enabled = false;
+        creator.Ground = ground;
+        creator.Death = death;
+        creator.Checkpoint = checkpoint;
+        creator.Finish = finish;
+        creator.Level = c.Level;
+        return creator;
+    }
+
     static void Challenge()
     {
         Course c = Common();
@@ -294,13 +307,7 @@ public static class Scenes
         GameObject finish = Prefab("Finish", "Finish");
 
         LevelController levels = Obj("LevelController").AddComponent<LevelController>();
-        levels.AiCreator = Obj("AICreator").AddComponent<AICreator>();
-        levels.AiCreator.enabled = false;
-        levels.AiCreator.Ground = ground;
-        levels.AiCreator.Death = death;
-        levels.AiCreator.Checkpoint = checkpoint;
-        levels.AiCreator.Finish = finish;
-        levels.AiCreator.Level = c.Level;
+        levels.AiCreator = Creator(c, ground, death, checkpoint, finish);
         levels.AiCreatorUp = Obj("AICreatorUp").AddComponent<AICreatorUp>();
         levels.AiCreatorUp.enabled = false;
         levels.AiCreatorUp.Ground = ground;
@@ -375,13 +382,7 @@ public static class Scenes
         finish.AddComponent<XmlSavingFinish>();
 
         CreateFile file = Obj("CreateFile").AddComponent<CreateFile>();
-        file.AIC = Obj("AICreator").AddComponent<AICreator>();
-        file.AIC.enabled = false;
-        file.AIC.Ground = ground;
-        file.AIC.Death = death;
-        file.AIC.Checkpoint = checkpoint;
-        file.AIC.Finish = finish;
-        file.AIC.Level = c.Level;
+        file.AIC = Creator(c, ground, death, checkpoint, finish);
         file.loading = Obj("XmlLoading").AddComponent<XmlLoading>();
         file.loading.enabled = false;
         file.loading.Level = c.Level;

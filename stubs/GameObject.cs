@@ -40,7 +40,10 @@ namespace UnityEngine
 
         public Transform transform => (Transform)components[0];
 
-        public IReadOnlyList<Component> Components => components;
+        public T[] GetComponents<T>()
+        {
+            return components.OfType<T>().ToArray();
+        }
 
         public void SetActive(bool value)
         {
@@ -98,11 +101,11 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
             bool received = false;
-            foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList())
+            foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().Where(b => activeInHierarchy).ToList())
             {
                 MethodInfo method = behaviour.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                     .FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length <= 1);
-                if (method == null || !activeInHierarchy)
+                if (method == null)
                 {
                     continue;
                 }

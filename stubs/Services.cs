@@ -43,8 +43,10 @@ namespace UnityEngine
 
         internal static void Clear()
         {
-            NextFrame();
-            NextFrame();
+            Down.Clear();
+            Up.Clear();
+            NextDown.Clear();
+            NextUp.Clear();
         }
     }
 

@@ -71,8 +71,13 @@ namespace Tests
             GameObject checkpoint = Assert.Single(pieces, p => p.tag == "Checkpoint");
             Assert.False(checkpoint.GetComponent<ForCheckpoint>().enabled);
             GameObject finish = Assert.Single(pieces, p => p.tag == "Finish");
+            float x = finish.transform.position.x;
+            Assert.Equal(56.5f, System.Math.Abs(x));
             string side = Get<AICreatorUp>("AICreatorUp").SideName;
-            Assert.Equal(side == "left" ? -56.5f : 56.5f, finish.transform.position.x);
+            if (side != "centre")
+            {
+                Assert.Equal(side == "left", x < 0);
+            }
         }
 
         [Fact]

@@ -74,6 +74,7 @@ namespace Tests
 
             Touch("UltraJump(Clone)");
             Assert.True(Get<CameraFollow>("Main Camera").Ultrajump);
+            Assert.Equal(20f, Get<Rigidbody>("Player").velocity.y);
             player.position = new Vector3(3, 12, 0);
             Frames(2);
             Assert.Equal(new Vector3(3, 12, -10), camera.position);

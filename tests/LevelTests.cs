@@ -82,7 +82,6 @@ namespace Tests
             Touch("GroundPlane");
             Assert.Equal(10f, Get<Rigidbody>("Player").velocity.y);
             Assert.True(Get<AudioSource>("Player").isPlaying);
-            Touch("UltraJump");
             Touch("Finish(Clone)");
             Frames(1);
             Assert.Equal("MainMenu", Scene);

@@ -27,6 +27,7 @@ namespace Tests
             Assert.Equal("0/10", Get<Text>("RarityText").text);
             Assert.Equal("100", Get<Text>("PriceText").text);
             Assert.True(Obj("PriceButton").activeSelf);
+            Assert.True(Obj("RedLights").activeSelf);
             Assert.False(Obj("UseButton").activeSelf);
 
             player.WillUsedThisPlayer();
