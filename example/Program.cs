@@ -17,9 +17,16 @@ public static class Program
         while ((line = Console.ReadLine()) != null)
         {
             string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            if (words.Length > 0)
+            try
             {
-                Run(words);
+                if (words.Length > 0)
+                {
+                    Run(words);
+                }
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("can't follow '" + line + "': " + e.Message);
             }
         }
     }
