@@ -57,7 +57,11 @@ public static class Program
         }
         else if (command == "list" && words.Length <= 2)
         {
-            List(words.Length == 1 ? null : Find(words[1]));
+            GameObject parent = words.Length == 1 ? null : Find(words[1]);
+            if (words.Length == 1 || parent != null)
+            {
+                List(parent);
+            }
         }
         else if (command == "load" && words.Length == 2)
         {
@@ -133,7 +137,7 @@ public static class Program
 
     static string Describe(GameObject o)
     {
-        return o.name + " at " + o.transform.position + " scale " + o.transform.localScale;
+        return o.name + " at " + o.transform.position + " rotation " + o.transform.eulerAngles + " scale " + o.transform.localScale;
     }
 
     static string Format(object value)

@@ -234,6 +234,7 @@ public static class Scenes
         c.Player.AddComponent<AudioSource>();
         Obj("Skin", c.Player);
         c.Camera = Obj("Main Camera");
+        c.Camera.tag = "MainCamera";
         c.Camera.transform.position = new Vector3(0, 5, -10);
         c.Follow = c.Camera.AddComponent<CameraFollow>();
         c.Follow.player = c.Player;
@@ -243,7 +244,6 @@ public static class Scenes
         c.DeathPanel = Obj("DeathPanel", null, false);
         c.PausePanel = Obj("PausePanel", null, false);
         c.ButtonPause = ButtonObj("ButtonPause");
-        c.ButtonPause.SetActive(false);
         c.CheckpointButton = ButtonObj("CheckpointButton", null, false);
         c.StartCounting = Obj("StartCounting");
         c.StartCountingText = Label("StartCountingText", c.StartCounting);
@@ -265,6 +265,7 @@ public static class Scenes
             {
                 MovingPlatform moving = plane.AddComponent<MovingPlatform>();
                 moving.MovePosition = Obj(destinations[i], trap).transform;
+                moving.MovePosition.localPosition = new Vector3(i == 14 ? 6 : 0, 0, 0);
                 moving.DoNotUseAI = i == 14;
             }
             if (i == 4 || i == 11)
@@ -393,6 +394,7 @@ public static class Scenes
         file.loading.Finish = Prefab("Finish", "Finish");
 
         c.Reward.reward = 50;
+        c.ButtonPause.SetActive(false);
         LevelsMenuController menu = Obj("LevelsMenuController").AddComponent<LevelsMenuController>();
         menu.Player = c.Player;
         menu.DeathPanel = c.DeathPanel;
@@ -436,7 +438,7 @@ public static class Scenes
 
         Box("SavedGround", "GroundPlane", 4, -2, 16, 1).AddComponent<SavingData>();
         Obj("LoadingDataLevel").AddComponent<LoadingDataLevel>().Ground = Prefab("Ground", "GroundPlane");
-        Obj("TestWrite").AddComponent<TestWrite>();
+        Obj("TestWrite").AddComponent<TestWrite>().fileName = "Count0";
 
         ScreenshotController screenshots = Obj("ScreenshotController").AddComponent<ScreenshotController>();
         screenshots.Players = Row("Character", 39, screenshots.gameObject);

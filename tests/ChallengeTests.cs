@@ -48,6 +48,7 @@ namespace Tests
             Assert.Equal(seconds > 0, levels.timer.enabled);
             Assert.Equal(seconds > 0, Obj("TimerImage").activeSelf);
             Assert.Equal(seconds == 0, Obj("HPpanel").activeSelf);
+            Assert.Equal(seconds == 0, Obj("ButtonPause").activeSelf);
             if (seconds > 0)
             {
                 Assert.Equal(seconds, levels.timer.timer, 1);

@@ -42,8 +42,15 @@ namespace Tests
             Assert.InRange(plane.transform.position.x, start.x, start.x + 5 * step);
 
             ground.Fifthteen_FewPlanesMoving();
+            Transform fifteen = Plane("Trap15(Clone)");
+            float from = fifteen.position.x;
             Frames(1);
-            Assert.Equal(3.5f, Plane("Trap15(Clone)").GetComponent<MovingPlatform>().speed);
+            Assert.Equal(3.5f, fifteen.GetComponent<MovingPlatform>().speed);
+            Assert.Equal(from + 0.07f, fifteen.position.x, 3);
+            Frames(85);
+            Assert.Equal(from + 6, fifteen.position.x, 3);
+            Frames(86);
+            Assert.Equal(from, fifteen.position.x, 3);
         }
 
         [Fact]
@@ -66,7 +73,7 @@ namespace Tests
             Start();
             EnterChallenge(5);
             Frames(40);
-            Transform camera = Obj("Main Camera").transform;
+            Transform camera = Obj("MainCamera").transform;
             Transform player = Obj("Player").transform;
             player.position = new Vector3(3, 2, 0);
             Frames(1);
@@ -140,6 +147,7 @@ namespace Tests
             Engine.Press("u");
             Frames(1);
             Assert.Equal(2, Engine.SceneObjects.Count(o => o.name == "Ground(Clone)"));
+            Assert.Equal(new Vector3(4, -2, 0), Get<TestWrite>("TestWrite").pos);
 
             ScreenshotController screenshots = Get<ScreenshotController>("ScreenshotController");
             screenshots.Left();
