@@ -21,7 +21,7 @@ public class CreateFile : MonoBehaviour
 
     private string getPath()
     {
-        return Application.persistentDataPath + fileName;
+        return Path.Combine(Application.persistentDataPath, fileName);
     }
 
     private void Awake()

@@ -12,7 +12,7 @@ public class CreatePlayersFile : MonoBehaviour
 
     private string getPath()
     {
-        return Application.persistentDataPath + fileName;
+        return Path.Combine(Application.persistentDataPath, fileName);
     }
 
     private void Awake()

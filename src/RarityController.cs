@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using System.IO;
 using UnityEngine.UI;
 
 public class RarityController : MonoBehaviour
@@ -22,7 +23,7 @@ public class RarityController : MonoBehaviour
     public int Cost;
     string getPath() //получение xml файла
     {
-        return Application.persistentDataPath + fileName; //путь до скина на устройстве
+        return Path.Combine(Application.persistentDataPath, fileName); //путь до скина на устройстве
     }
     void Awake()
     {

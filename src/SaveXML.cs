@@ -211,6 +211,6 @@ public class SaveXML : MonoBehaviour
 
     string getPath()
     {
-        return Application.persistentDataPath + fileName;
+        return Path.Combine(Application.persistentDataPath, fileName);
     }
 }

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 using UnityEngine;
@@ -443,6 +444,6 @@ public class XmlLoading : MonoBehaviour
     string getPath()
     {
         //this is to get the path of the file
-        return Application.persistentDataPath + fileName;
+        return Path.Combine(Application.persistentDataPath, fileName);
     }
 }

@@ -63,6 +63,6 @@ public class XmlSavingCheckpoint : MonoBehaviour
     //Get the path and file name
     string getPath()
     {
-        return Application.persistentDataPath + fileName;
+        return Path.Combine(Application.persistentDataPath, fileName);
     }
 }

@@ -120,6 +120,6 @@ public class XmlSavingExample : MonoBehaviour
     //Get the path and file name
     string getPath()
     {
-        return Application.persistentDataPath + fileName;
+        return Path.Combine(Application.persistentDataPath, fileName);
     }
 }

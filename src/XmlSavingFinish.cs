@@ -55,6 +55,6 @@ public class XmlSavingFinish : MonoBehaviour
     //Get the path and file name
     string getPath()
     {
-        return Application.persistentDataPath + fileName;
+        return Path.Combine(Application.persistentDataPath, fileName);
     }
 }

@@ -92,6 +92,6 @@ public class XmlSavingGround : MonoBehaviour
     //Get the path and file name
     string getPath()
     {
-        return Application.persistentDataPath + fileName;
+        return Path.Combine(Application.persistentDataPath, fileName);
     }
 }

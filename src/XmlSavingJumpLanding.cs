@@ -90,6 +90,6 @@ public class XmlSavingJumpLanding : MonoBehaviour
     //Get the path and file name
     string getPath()
     {
-        return Application.persistentDataPath + fileName;
+        return Path.Combine(Application.persistentDataPath, fileName);
     }
 }

@@ -54,7 +54,7 @@ namespace UnityEngine
     {
         static Dictionary<string, object> values = new Dictionary<string, object>();
 
-        static string FilePath => Application.persistentDataPath + "PlayerPrefs.json";
+        static string FilePath => Path.Combine(Application.persistentDataPath, "PlayerPrefs.json");
 
         internal static void Load()
         {
@@ -102,7 +102,7 @@ namespace UnityEngine
 
     public static class Application
     {
-        // PERSISTENT_DATA_PATH names the folder; it always ends with a separator
+        // PERSISTENT_DATA_PATH names the folder; as in Unity, no separator ends it
         public static string persistentDataPath
         {
             get
@@ -113,7 +113,7 @@ namespace UnityEngine
                     folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "BounceBall");
                 }
                 Directory.CreateDirectory(folder);
-                return Path.TrimEndingDirectorySeparator(Path.GetFullPath(folder)) + Path.DirectorySeparatorChar;
+                return Path.TrimEndingDirectorySeparator(Path.GetFullPath(folder));
             }
         }
 
