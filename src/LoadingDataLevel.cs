@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 public class LoadingDataLevel : MonoBehaviour
@@ -37,12 +38,12 @@ public class LoadingDataLevel : MonoBehaviour
         {
             string[] parts = a.Split(new string[] { ",", "(", ")", " " }, System.StringSplitOptions.RemoveEmptyEntries);
             values = parts;
-            pos.x = float.Parse(values[0]);
-            pos.y = float.Parse(values[1]);
-            pos.z = float.Parse(values[2]);
-            scale.x = float.Parse(values[3]);
-            scale.y = float.Parse(values[4]);
-            scale.z = float.Parse(values[5]);
+            pos.x = float.Parse(values[0], CultureInfo.InvariantCulture);
+            pos.y = float.Parse(values[1], CultureInfo.InvariantCulture);
+            pos.z = float.Parse(values[2], CultureInfo.InvariantCulture);
+            scale.x = float.Parse(values[3], CultureInfo.InvariantCulture);
+            scale.y = float.Parse(values[4], CultureInfo.InvariantCulture);
+            scale.z = float.Parse(values[5], CultureInfo.InvariantCulture);
             GameObject gameObject = Instantiate(Ground, pos, Quaternion.identity);
             gameObject.transform.localScale = new Vector3(scale.x, scale.y, scale.z);
         }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 public class SavingData : MonoBehaviour
@@ -15,7 +16,7 @@ public class SavingData : MonoBehaviour
     }
     void Start()
     {
-        string info = gameObject.transform.position.ToString() + gameObject.transform.localScale.ToString();
+        string info = string.Format(CultureInfo.InvariantCulture, "({0}, {1}, {2})({3}, {4}, {5})", transform.position.x, transform.position.y, transform.position.z, transform.localScale.x, transform.localScale.y, transform.localScale.z);
         PlayerPrefs.SetString(fileName, info);
         Loading();
     }
@@ -35,12 +36,12 @@ public class SavingData : MonoBehaviour
         {
             string[] parts = a.Split(new string[] { ",", "(", ")", " " }, System.StringSplitOptions.RemoveEmptyEntries);
             values = parts;
-            pos.x = float.Parse(values[0]);
-            pos.y = float.Parse(values[1]);
-            pos.z = float.Parse(values[2]);
-            scale.x = float.Parse(values[3]);
-            scale.y = float.Parse(values[4]);
-            scale.z = float.Parse(values[5]);
+            pos.x = float.Parse(values[0], CultureInfo.InvariantCulture);
+            pos.y = float.Parse(values[1], CultureInfo.InvariantCulture);
+            pos.z = float.Parse(values[2], CultureInfo.InvariantCulture);
+            scale.x = float.Parse(values[3], CultureInfo.InvariantCulture);
+            scale.y = float.Parse(values[4], CultureInfo.InvariantCulture);
+            scale.z = float.Parse(values[5], CultureInfo.InvariantCulture);
         }
     }
 }

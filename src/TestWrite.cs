@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 public class TestWrite : MonoBehaviour
@@ -29,9 +30,9 @@ public class TestWrite : MonoBehaviour
         {
             string[] parts = a.Split(new string[] { ",", "(", ")", " " }, System.StringSplitOptions.RemoveEmptyEntries);
             values = parts;
-            pos.x = float.Parse(values[0]);
-            pos.y = float.Parse(values[1]);
-            pos.z = float.Parse(values[2]);
+            pos.x = float.Parse(values[0], CultureInfo.InvariantCulture);
+            pos.y = float.Parse(values[1], CultureInfo.InvariantCulture);
+            pos.z = float.Parse(values[2], CultureInfo.InvariantCulture);
         }
     }
 }

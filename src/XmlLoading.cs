@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using System;
+using System.Globalization;
 
 //This script is for Loading the saved position of each ground
 
@@ -124,14 +125,14 @@ public class XmlLoading : MonoBehaviour
                     default:
                         values = data.Split(new string[] { ",", "(", ")", " " }, StringSplitOptions.RemoveEmptyEntries);
 
-                        GroundPos.x = float.Parse(values[0]);
-                        GroundPos.y = float.Parse(values[1]);
-                        GroundPos.z = float.Parse(values[2]);
-                        GroundScale.x = float.Parse(values[3]);
-                        GroundScale.y = float.Parse(values[4]);
-                        GroundScale.z = float.Parse(values[5]);
+                        GroundPos.x = float.Parse(values[0], CultureInfo.InvariantCulture);
+                        GroundPos.y = float.Parse(values[1], CultureInfo.InvariantCulture);
+                        GroundPos.z = float.Parse(values[2], CultureInfo.InvariantCulture);
+                        GroundScale.x = float.Parse(values[3], CultureInfo.InvariantCulture);
+                        GroundScale.y = float.Parse(values[4], CultureInfo.InvariantCulture);
+                        GroundScale.z = float.Parse(values[5], CultureInfo.InvariantCulture);
 
-                        float TrapNumber = float.Parse(values[6]);
+                        float TrapNumber = float.Parse(values[6], CultureInfo.InvariantCulture);
 
                         GameObject spawnCloneGround = Instantiate(Ground, GroundPos, Quaternion.identity);
                         spawnCloneGround.transform.localScale = new Vector3(GroundScale.x, GroundScale.y, GroundScale.z);
@@ -168,12 +169,12 @@ public class XmlLoading : MonoBehaviour
                     default:
                         values = data.Split(new string[] { ",", "(", ")", " " }, StringSplitOptions.RemoveEmptyEntries);
 
-                        DeathPos.x = float.Parse(values[0]);
-                        DeathPos.y = float.Parse(values[1]);
-                        DeathPos.z = float.Parse(values[2]);
-                        DeathScale.x = float.Parse(values[3]);
-                        DeathScale.y = float.Parse(values[4]);
-                        DeathScale.z = float.Parse(values[5]);
+                        DeathPos.x = float.Parse(values[0], CultureInfo.InvariantCulture);
+                        DeathPos.y = float.Parse(values[1], CultureInfo.InvariantCulture);
+                        DeathPos.z = float.Parse(values[2], CultureInfo.InvariantCulture);
+                        DeathScale.x = float.Parse(values[3], CultureInfo.InvariantCulture);
+                        DeathScale.y = float.Parse(values[4], CultureInfo.InvariantCulture);
+                        DeathScale.z = float.Parse(values[5], CultureInfo.InvariantCulture);
 
                         death = Instantiate(Death, DeathPos, Quaternion.identity);
                         death.transform.localScale = new Vector3(DeathScale.x, DeathScale.y, DeathScale.z);
@@ -205,12 +206,12 @@ public class XmlLoading : MonoBehaviour
                     default:
                         values = data.Split(new string[] { ",", "(", ")", " " }, StringSplitOptions.RemoveEmptyEntries);
 
-                        GroundPosMiracle.x = float.Parse(values[0]);
-                        GroundPosMiracle.y = float.Parse(values[1]);
-                        GroundPosMiracle.z = float.Parse(values[2]);
-                        MiracleScale.x = float.Parse(values[3]);
-                        MiracleScale.y = float.Parse(values[4]);
-                        MiracleScale.z = float.Parse(values[5]);
+                        GroundPosMiracle.x = float.Parse(values[0], CultureInfo.InvariantCulture);
+                        GroundPosMiracle.y = float.Parse(values[1], CultureInfo.InvariantCulture);
+                        GroundPosMiracle.z = float.Parse(values[2], CultureInfo.InvariantCulture);
+                        MiracleScale.x = float.Parse(values[3], CultureInfo.InvariantCulture);
+                        MiracleScale.y = float.Parse(values[4], CultureInfo.InvariantCulture);
+                        MiracleScale.z = float.Parse(values[5], CultureInfo.InvariantCulture);
                         groundMiracle = Instantiate(GroundMiracle, GroundPosMiracle, Quaternion.identity);
                         groundMiracle.transform.localScale = new Vector3(MiracleScale.x, MiracleScale.y, MiracleScale.z);
                         groundMiracle.transform.parent = Level;
@@ -241,12 +242,12 @@ public class XmlLoading : MonoBehaviour
                     default:
                         values = data.Split(new string[] { ",", "(", ")", " " }, StringSplitOptions.RemoveEmptyEntries);
 
-                        UltraJumpPos.x = float.Parse(values[0]);
-                        UltraJumpPos.y = float.Parse(values[1]);
-                        UltraJumpPos.z = float.Parse(values[2]);
-                        UltraJumpScale.x = float.Parse(values[3]);
-                        UltraJumpScale.y = float.Parse(values[4]);
-                        UltraJumpScale.z = float.Parse(values[5]);
+                        UltraJumpPos.x = float.Parse(values[0], CultureInfo.InvariantCulture);
+                        UltraJumpPos.y = float.Parse(values[1], CultureInfo.InvariantCulture);
+                        UltraJumpPos.z = float.Parse(values[2], CultureInfo.InvariantCulture);
+                        UltraJumpScale.x = float.Parse(values[3], CultureInfo.InvariantCulture);
+                        UltraJumpScale.y = float.Parse(values[4], CultureInfo.InvariantCulture);
+                        UltraJumpScale.z = float.Parse(values[5], CultureInfo.InvariantCulture);
                         ultrajump = Instantiate(UltraJump, UltraJumpPos, Quaternion.identity);
                         ultrajump.transform.localScale = new Vector3(UltraJumpScale.x, UltraJumpScale.y, UltraJumpScale.z);
                         ultrajump.transform.parent = Level;
@@ -277,12 +278,12 @@ public class XmlLoading : MonoBehaviour
                     default:
                         values = data.Split(new string[] { ",", "(", ")", " " }, StringSplitOptions.RemoveEmptyEntries);
 
-                        FinishPos.x = float.Parse(values[0]);
-                        FinishPos.y = float.Parse(values[1]);
-                        FinishPos.z = float.Parse(values[2]);
-                        FinishScale.x = float.Parse(values[3]);
-                        FinishScale.y = float.Parse(values[4]);
-                        FinishScale.z = float.Parse(values[5]);
+                        FinishPos.x = float.Parse(values[0], CultureInfo.InvariantCulture);
+                        FinishPos.y = float.Parse(values[1], CultureInfo.InvariantCulture);
+                        FinishPos.z = float.Parse(values[2], CultureInfo.InvariantCulture);
+                        FinishScale.x = float.Parse(values[3], CultureInfo.InvariantCulture);
+                        FinishScale.y = float.Parse(values[4], CultureInfo.InvariantCulture);
+                        FinishScale.z = float.Parse(values[5], CultureInfo.InvariantCulture);
                         finish = Instantiate(Finish, FinishPos, Quaternion.identity);
                         finish.transform.localScale = new Vector3(FinishScale.x, FinishScale.y, FinishScale.z);
                         finish.transform.parent = Level;
@@ -313,12 +314,12 @@ public class XmlLoading : MonoBehaviour
                     default:
                         values = data.Split(new string[] { ",", "(", ")", " " }, StringSplitOptions.RemoveEmptyEntries);
 
-                        CheckpointPos.x = float.Parse(values[0]);
-                        CheckpointPos.y = float.Parse(values[1]);
-                        CheckpointPos.z = float.Parse(values[2]);
-                        CheckpointScale.x = float.Parse(values[3]);
-                        CheckpointScale.y = float.Parse(values[4]);
-                        CheckpointScale.z = float.Parse(values[5]);
+                        CheckpointPos.x = float.Parse(values[0], CultureInfo.InvariantCulture);
+                        CheckpointPos.y = float.Parse(values[1], CultureInfo.InvariantCulture);
+                        CheckpointPos.z = float.Parse(values[2], CultureInfo.InvariantCulture);
+                        CheckpointScale.x = float.Parse(values[3], CultureInfo.InvariantCulture);
+                        CheckpointScale.y = float.Parse(values[4], CultureInfo.InvariantCulture);
+                        CheckpointScale.z = float.Parse(values[5], CultureInfo.InvariantCulture);
                         checkpoint = Instantiate(Checkpoint, CheckpointPos, Quaternion.identity);
                         checkpoint.transform.localScale = new Vector3(CheckpointScale.x, CheckpointScale.y, CheckpointScale.z);
                         checkpoint.transform.parent = Level;
@@ -348,12 +349,12 @@ public class XmlLoading : MonoBehaviour
                     default:
                         values = data.Split(new string[] { ",", "(", ")", " " }, StringSplitOptions.RemoveEmptyEntries);
 
-                        JumpLandingtPos.x = float.Parse(values[0]);
-                        JumpLandingtPos.y = float.Parse(values[1]);
-                        JumpLandingtPos.z = float.Parse(values[2]);
-                        JumpLandingScale.x = float.Parse(values[3]);
-                        JumpLandingScale.y = float.Parse(values[4]);
-                        JumpLandingScale.z = float.Parse(values[5]);
+                        JumpLandingtPos.x = float.Parse(values[0], CultureInfo.InvariantCulture);
+                        JumpLandingtPos.y = float.Parse(values[1], CultureInfo.InvariantCulture);
+                        JumpLandingtPos.z = float.Parse(values[2], CultureInfo.InvariantCulture);
+                        JumpLandingScale.x = float.Parse(values[3], CultureInfo.InvariantCulture);
+                        JumpLandingScale.y = float.Parse(values[4], CultureInfo.InvariantCulture);
+                        JumpLandingScale.z = float.Parse(values[5], CultureInfo.InvariantCulture);
                         jumpLanding = Instantiate(JumpLanding, JumpLandingtPos, Quaternion.identity);
                         jumpLanding.transform.localScale = new Vector3(JumpLandingScale.x, JumpLandingScale.y, JumpLandingScale.z);
                         jumpLanding.transform.parent = Level;

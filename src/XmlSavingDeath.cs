@@ -4,6 +4,7 @@ using System.IO;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Serialization;
+using System.Globalization;
 
 //this is to save the death zone position in xml
 public class XmlSavingDeath : MonoBehaviour
@@ -36,7 +37,7 @@ public class XmlSavingDeath : MonoBehaviour
         double Sy = transform.localScale.y;
         double Sz = transform.localScale.z;
 
-        GetTranform = Tx.ToString() + "," + Ty.ToString() + "," + Tz.ToString() + "," + Sx.ToString() + "," + Sy.ToString() + "," + Sz.ToString();
+        GetTranform = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5}", Tx, Ty, Tz, Sx, Sy, Sz);
 
         if (File.Exists(path))
         {

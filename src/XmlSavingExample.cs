@@ -5,6 +5,7 @@ using System.Xml.Serialization;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using System;
+using System.Globalization;
 
 //this script is for saving the position
 
@@ -33,7 +34,7 @@ public class XmlSavingExample : MonoBehaviour
         GroundID++;
 
         //this line is to get the GameObject position and scale
-        GetTranform = transform.position.ToString() + transform.localScale.ToString();
+        GetTranform = string.Format(CultureInfo.InvariantCulture, "({0}, {1}, {2})({3}, {4}, {5})", transform.position.x, transform.position.y, transform.position.z, transform.localScale.x, transform.localScale.y, transform.localScale.z);
 
         //this is the condition to add the string
         
@@ -91,9 +92,9 @@ public class XmlSavingExample : MonoBehaviour
                     default:
                         values = LoadString.Split(new string[] { ",", "(", ")", " " }, StringSplitOptions.RemoveEmptyEntries);
 
-                        pos.x = float.Parse(values[0]);
-                        pos.y = float.Parse(values[1]);
-                        pos.z = float.Parse(values[2]);
+                        pos.x = float.Parse(values[0], CultureInfo.InvariantCulture);
+                        pos.y = float.Parse(values[1], CultureInfo.InvariantCulture);
+                        pos.z = float.Parse(values[2], CultureInfo.InvariantCulture);
                         break;
                 }
             }

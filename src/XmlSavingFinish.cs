@@ -3,6 +3,7 @@ using UnityEngine.SceneManagement;
 using System.IO;
 using System.Xml.Linq;
 using System.Xml.Serialization;
+using System.Globalization;
 
 //this is to save the finish position in xml
 public class XmlSavingFinish : MonoBehaviour
@@ -29,7 +30,7 @@ public class XmlSavingFinish : MonoBehaviour
         double Sy = transform.localScale.y;
         double Sz = transform.localScale.z;
 
-        GetTranform = Tx.ToString() + "," + Ty.ToString() + "," + Tz.ToString() + "," + Sx.ToString() + "," + Sy.ToString() + "," + Sz.ToString();
+        GetTranform = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5}", Tx, Ty, Tz, Sx, Sy, Sz);
 
         if (File.Exists(path))
         {

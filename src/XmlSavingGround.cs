@@ -4,6 +4,7 @@ using System.IO;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Serialization;
+using System.Globalization;
 
 //this is to save the ground position in xml
 public class XmlSavingGround : MonoBehaviour
@@ -37,7 +38,7 @@ public class XmlSavingGround : MonoBehaviour
         double Sz = transform.localScale.z;
         TrapNumber = gameObject.GetComponent<RandomTrap>().random;
 
-        GetTranform = Tx.ToString() + "," + Ty.ToString() + "," + Tz.ToString() + "," + Sx.ToString() + "," + Sy.ToString() + "," + Sz.ToString() + "," + TrapNumber;
+        GetTranform = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},{6}", Tx, Ty, Tz, Sx, Sy, Sz, TrapNumber);
 
         if (File.Exists(path))
         {

@@ -4,6 +4,7 @@ using System.IO;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Serialization;
+using System.Globalization;
 
 //This is to save the jump landing position in xml
 public class XmlSavingJumpLanding : MonoBehaviour
@@ -35,7 +36,7 @@ public class XmlSavingJumpLanding : MonoBehaviour
         double Sy = transform.localScale.y;
         double Sz = transform.localScale.z;
 
-        GetTranform = Tx.ToString() + "," + Ty.ToString() + "," + Tz.ToString() + "," + Sx.ToString() + "," + Sy.ToString() + "," + Sz.ToString();
+        GetTranform = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5}", Tx, Ty, Tz, Sx, Sy, Sz);
 
         if (File.Exists(path))
         {

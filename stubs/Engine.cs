@@ -41,7 +41,6 @@ namespace UnityEngine
         // Empties the world, reads the saved PlayerPrefs and opens the first scene of the build list.
         public static void Start(string[] buildList, Action<Scene> sceneLayout, int? seed = null)
         {
-            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             foreach (GameObject o in Objects.ToList())
             {
                 o.destroyed = true;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 using UnityEngine;
@@ -148,6 +149,13 @@ namespace Tests
             Frames(1);
             Assert.Equal(2, Engine.SceneObjects.Count(o => o.name == "Ground(Clone)"));
             Assert.Equal(new Vector3(4, -2, 0), Get<TestWrite>("TestWrite").pos);
+
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            Start();
+            Engine.Open("Extras");
+            Obj("SavedGround").transform.position = new Vector3(4.5f, -2.25f, 0);
+            Frames(1);
+            Assert.Equal(new Vector3(4.5f, -2.25f, 0), Obj("Ground(Clone)").transform.position);
 
             ScreenshotController screenshots = Get<ScreenshotController>("ScreenshotController");
             screenshots.Left();

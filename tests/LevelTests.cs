@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -13,9 +14,12 @@ namespace Tests
             return Pieces().Select(p => p.name + p.transform.position + p.transform.localScale).OrderBy(s => s).ToList();
         }
 
-        [Fact]
-        public void SecondVisitLaysOutTheSavedLevel()
+        [Theory]
+        [InlineData("")]
+        [InlineData("de-DE")]
+        public void SecondVisitLaysOutTheSavedLevel(string culture)
         {
+            CultureInfo.CurrentCulture = new CultureInfo(culture);
             StartWith(("AulString", 9));
             EnterLevel(9);
             Assert.True(File.Exists(DataFile("Level9")));

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -15,6 +16,7 @@ namespace Tests
     {
         protected readonly List<string> Log = new List<string>();
         readonly string folder = Path.Combine(Path.GetTempPath(), "bounce-" + Guid.NewGuid().ToString("N"));
+        readonly CultureInfo culture = CultureInfo.CurrentCulture;
 
         protected Play()
         {
@@ -25,6 +27,7 @@ namespace Tests
         public void Dispose()
         {
             Engine.Log = Console.WriteLine;
+            CultureInfo.CurrentCulture = culture;
             Directory.Delete(folder, true);
         }
 
