@@ -142,11 +142,11 @@ public class XmlLoading : MonoBehaviour
                             spawnCloneGround.GetComponent<LoadTrap>().random = TrapNumber;
                             spawnCloneGround.GetComponent<LoadTrap>().ActivatedCoroutine();
                         }
-                        GroundID--;
                         break;
                 }
             }
         }
+        GroundID--;
         reader.Close();
     }
 
@@ -179,11 +179,11 @@ public class XmlLoading : MonoBehaviour
                         death = Instantiate(Death, DeathPos, Quaternion.identity);
                         death.transform.localScale = new Vector3(DeathScale.x, DeathScale.y, DeathScale.z);
                         death.transform.parent = Level;
-                        DeathID--;
                         break;
                 }
             }
         }
+        DeathID--;
         reader.Close();
     }
 
@@ -215,11 +215,11 @@ public class XmlLoading : MonoBehaviour
                         groundMiracle = Instantiate(GroundMiracle, GroundPosMiracle, Quaternion.identity);
                         groundMiracle.transform.localScale = new Vector3(MiracleScale.x, MiracleScale.y, MiracleScale.z);
                         groundMiracle.transform.parent = Level;
-                        MiracleID--;
                         break;
                 }
             }
         }
+        MiracleID--;
         reader.Close();
     }
 
@@ -251,11 +251,11 @@ public class XmlLoading : MonoBehaviour
                         ultrajump = Instantiate(UltraJump, UltraJumpPos, Quaternion.identity);
                         ultrajump.transform.localScale = new Vector3(UltraJumpScale.x, UltraJumpScale.y, UltraJumpScale.z);
                         ultrajump.transform.parent = Level;
-                        UltraJumpID--;
                         break;
                 }
             }
         }
+        UltraJumpID--;
         reader.Close();
     }
 
@@ -358,11 +358,11 @@ public class XmlLoading : MonoBehaviour
                         jumpLanding = Instantiate(JumpLanding, JumpLandingtPos, Quaternion.identity);
                         jumpLanding.transform.localScale = new Vector3(JumpLandingScale.x, JumpLandingScale.y, JumpLandingScale.z);
                         jumpLanding.transform.parent = Level;
-                        JumpLandingID--;
                         break;
                 }
             }
         }
+        JumpLandingID--;
         reader.Close();
     }
 

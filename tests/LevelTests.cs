@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -33,6 +34,22 @@ namespace Tests
             Assert.False(Get<AICreator>("AICreator").enabled);
             Assert.True(Get<XmlLoading>("XmlLoading").enabled);
             Assert.Equal(first, Layout());
+        }
+
+        [Fact]
+        public void ReplayPassesOverAGroundTheFileLacks()
+        {
+            StartWith(("AulString", 9));
+            EnterLevel(9);
+            XDocument file = XDocument.Load(DataFile("Level9"));
+            file.Root.Element("Ground5").Value = "notfound";
+            file.Root.Element("Ground8").Remove();
+            file.Save(DataFile("Level9"));
+            Get<LevelsMenuController>("LevelsMenuController").MainMenu();
+            Frames(1);
+            EnterLevel(9);
+            Assert.Equal(0, Get<XmlLoading>("XmlLoading").GroundID);
+            Assert.Equal(8, Pieces().Count(p => p.name == "Ground(Clone)"));
         }
 
         [Fact]
