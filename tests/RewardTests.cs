@@ -65,6 +65,7 @@ namespace Tests
         public void DailyBoxLocksForSixHoursAcrossRestartsUntilReset()
         {
             Start();
+            Assert.DoesNotContain(Log, line => line.Contains("Exception"));
             OpenPrize prize = Get<OpenPrize>("GiftPanel");
             Assert.True(Get<Button>("DailyGiftButton").interactable);
             Assert.False(Obj("DailyButtonLock").activeSelf);
