@@ -59,7 +59,7 @@ public class LevelsPlayerControl : MonoBehaviour
                 SceneManager.LoadScene("MainMenu");
             }
             
-            if(LevelNumb < AUL)
+            else if(LevelNumb < AUL)
             {
                 GetReward.RunPayRewardLevels();
                 SceneManager.LoadScene("MainMenu");
