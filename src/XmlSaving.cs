@@ -105,6 +105,10 @@ public class XmlSaving : MonoBehaviour
     //for loading the ground xml
     public void LoadGroundId()
     {
+        if (!File.Exists(path))
+        {
+            return;
+        }
         XmlTextReader reader = new XmlTextReader(path);
         reader.XmlResolver = null;
         while (reader.Read())

@@ -76,6 +76,10 @@ public class XmlSavingDeath : MonoBehaviour
     //for loading the DeathID xml
     public void LoadDeathId()
     {
+        if (!File.Exists(path))
+        {
+            return;
+        }
         XmlTextReader reader = new XmlTextReader(path);
         reader.XmlResolver = null;
         while (reader.Read())

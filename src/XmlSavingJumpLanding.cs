@@ -75,6 +75,10 @@ public class XmlSavingJumpLanding : MonoBehaviour
     //for loading the JumpLandingID xml
     public void LoadJumpLandingId()
     {
+        if (!File.Exists(path))
+        {
+            return;
+        }
         XmlTextReader reader = new XmlTextReader(path);
         reader.XmlResolver = null;
         while (reader.Read())
