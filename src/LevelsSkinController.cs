@@ -41,9 +41,9 @@ public class LevelsSkinController : MonoBehaviour
 
     void Update()
     {
-        if(Physics.Raycast(transform.position, -Vector3.up, out RaycastHit hit))
+        if(!Physics.Raycast(transform.position, -Vector3.up, out RaycastHit hit))
         {
-         
+            hit.distance = float.PositiveInfinity;
         }
 
         if (!PC.IsDied)

@@ -58,7 +58,7 @@ public class OpenPrize : MonoBehaviour
     void Update()
     {
         float min = Mathf.Floor(Timer / 60);
-        float sec = Mathf.RoundToInt(Timer % 60);
+        float sec = Mathf.Floor(Timer % 60);
         float h = Mathf.Floor(Timer / 3600);
         int m = (int) ((Timer / 60) % 60);
 

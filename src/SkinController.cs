@@ -27,8 +27,9 @@ public class SkinController : MonoBehaviour
 
     private void Update()
     {
-        if (Physics.Raycast(this.transform.position, -Vector3.up, out RaycastHit hitinfo))
+        if (!Physics.Raycast(this.transform.position, -Vector3.up, out RaycastHit hitinfo))
         {
+            hitinfo.distance = float.PositiveInfinity;
         }
 
         if (PC.IsDied == false)

@@ -44,7 +44,7 @@ public class Timer : MonoBehaviour
     private void Update()
     {
         var minute = Mathf.Floor(timer / 60);
-        var second = Mathf.RoundToInt(timer % 60);
+        var second = Mathf.Floor(timer % 60);
 
         StartCounting -= Time.deltaTime;
 
@@ -76,7 +76,7 @@ public class Timer : MonoBehaviour
     private void TimerInSeceond()
     {
         var minute = Mathf.Floor(timer / 60);
-        var second = Mathf.RoundToInt(timer % 60);
+        var second = Mathf.Floor(timer % 60);
 
         timer += Time.deltaTime;
         miliseconds += Time.deltaTime * 100;

@@ -82,7 +82,7 @@ namespace Tests
             TimeSpan gone = new TimeSpan(5, 29, 30);
             StartWith(("DailyBox", (DateTime.Now - gone).ToBinary().ToString()), ("DailyTimer", 21600f));
             Assert.True(Obj("DailyButtonLock").activeSelf);
-            Assert.Equal("30:30", Get<Text>("DailyTimerText").text);
+            Assert.Equal("30:29", Get<Text>("DailyTimerText").text);
 
             Engine.Press(".");
             Frames(2);
