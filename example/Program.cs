@@ -107,6 +107,7 @@ public static class Program
         }
         else
         {
+            o.SendMessage("OnCollisionExit", new Collision(other), SendMessageOptions.DontRequireReceiver);
             o.SendMessage("OnTriggerExit", theirs, SendMessageOptions.DontRequireReceiver);
         }
     }
