@@ -30,7 +30,7 @@ public class AIPrefab : MonoBehaviour {
     randomes = Random.Range(From, To);
     nameofprefab += randomes.ToString();
     NameOfPrefab[0] = nameofprefab;
-    object obj = Instantiate(Resources.Load(nameofprefab, typeof(GameObject)), new Vector3(X, 0f, 0f), Quaternion.identity);
+    Instantiate(Resources.Load(nameofprefab, typeof(GameObject)), new Vector3(X, 0f, 0f), Quaternion.identity);
     if (PrefabNumber != 9) {
       StartCoroutine(InstantiatesPrefab1());
     }
@@ -46,7 +46,7 @@ public class AIPrefab : MonoBehaviour {
     randomes = Random.Range(From, To);
     nameofprefab += randomes.ToString();
     NameOfPrefab[1] = nameofprefab;
-    object obj = Instantiate(Resources.Load(nameofprefab, typeof(GameObject)), new Vector3(X, 0f, 0f), Quaternion.identity);
+    Instantiate(Resources.Load(nameofprefab, typeof(GameObject)), new Vector3(X, 0f, 0f), Quaternion.identity);
     if (PrefabNumber != 9) {
       StartCoroutine(InstantiatesPrefab2());
     }
@@ -62,7 +62,7 @@ public class AIPrefab : MonoBehaviour {
     randomes = Random.Range(From, To);
     nameofprefab += randomes.ToString();
     NameOfPrefab[2] = nameofprefab;
-    object obj = Instantiate(Resources.Load(nameofprefab, typeof(GameObject)), new Vector3(X, 0f, 0f), Quaternion.identity);
+    Instantiate(Resources.Load(nameofprefab, typeof(GameObject)), new Vector3(X, 0f, 0f), Quaternion.identity);
     if (PrefabNumber != 9) {
       StartCoroutine(InstantiatesPrefab3());
     }
@@ -78,7 +78,7 @@ public class AIPrefab : MonoBehaviour {
     randomes = Random.Range(From, To);
     nameofprefab += randomes.ToString();
     NameOfPrefab[3] = nameofprefab;
-    object obj = Instantiate(Resources.Load(nameofprefab, typeof(GameObject)), new Vector3(X, 0f, 0f), Quaternion.identity);
+    Instantiate(Resources.Load(nameofprefab, typeof(GameObject)), new Vector3(X, 0f, 0f), Quaternion.identity);
     if (PrefabNumber != 9) {
       StartCoroutine(InstantiatesPrefab4());
     }
@@ -94,7 +94,7 @@ public class AIPrefab : MonoBehaviour {
     randomes = Random.Range(From, To);
     nameofprefab += randomes.ToString();
     NameOfPrefab[4] = nameofprefab;
-    object obj = Instantiate(Resources.Load(nameofprefab, typeof(GameObject)), new Vector3(X, 0f, 0f), Quaternion.identity);
+    Instantiate(Resources.Load(nameofprefab, typeof(GameObject)), new Vector3(X, 0f, 0f), Quaternion.identity);
     if (PrefabNumber != 9) {
       StartCoroutine(InstantiatesPrefab5());
     }
@@ -110,7 +110,7 @@ public class AIPrefab : MonoBehaviour {
     randomes = Random.Range(From, To);
     nameofprefab += randomes.ToString();
     NameOfPrefab[5] = nameofprefab;
-    object obj = Instantiate(Resources.Load(nameofprefab, typeof(GameObject)), new Vector3(X, 0f, 0f), Quaternion.identity);
+    Instantiate(Resources.Load(nameofprefab, typeof(GameObject)), new Vector3(X, 0f, 0f), Quaternion.identity);
     if (PrefabNumber != 9) {
       StartCoroutine(InstantiatesPrefab6());
     }
@@ -126,7 +126,7 @@ public class AIPrefab : MonoBehaviour {
     randomes = Random.Range(From, To);
     nameofprefab += randomes.ToString();
     NameOfPrefab[6] = nameofprefab;
-    object obj = Instantiate(Resources.Load(nameofprefab, typeof(GameObject)), new Vector3(X, 0f, 0f), Quaternion.identity);
+    Instantiate(Resources.Load(nameofprefab, typeof(GameObject)), new Vector3(X, 0f, 0f), Quaternion.identity);
     if (PrefabNumber != 9) {
       StartCoroutine(InstantiatesPrefab7());
     }
@@ -142,7 +142,7 @@ public class AIPrefab : MonoBehaviour {
     randomes = Random.Range(From, To);
     nameofprefab += randomes.ToString();
     NameOfPrefab[7] = nameofprefab;
-    object obj = Instantiate(Resources.Load(nameofprefab, typeof(GameObject)), new Vector3(X, 0f, 0f), Quaternion.identity);
+    Instantiate(Resources.Load(nameofprefab, typeof(GameObject)), new Vector3(X, 0f, 0f), Quaternion.identity);
     if (PrefabNumber != 9) {
       StartCoroutine(InstantiatesPrefab8());
     }
@@ -158,7 +158,7 @@ public class AIPrefab : MonoBehaviour {
     randomes = Random.Range(From, To);
     nameofprefab += randomes.ToString();
     NameOfPrefab[8] = nameofprefab;
-    object obj = Instantiate(Resources.Load(nameofprefab, typeof(GameObject)), new Vector3(X, 0f, 0f), Quaternion.identity);
+    Instantiate(Resources.Load(nameofprefab, typeof(GameObject)), new Vector3(X, 0f, 0f), Quaternion.identity);
     save.CreateAndSave();
   }
 }

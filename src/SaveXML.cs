@@ -90,7 +90,7 @@ public class SaveXML : MonoBehaviour
                 else
                 {
                     nameofprefab[0] = reader.ReadString();
-                    GameObject meow = Instantiate(Resources.Load(nameofprefab[0], typeof(GameObject)), new Vector3(20, 0, 0), Quaternion.identity) as GameObject;
+                    Instantiate(Resources.Load(nameofprefab[0], typeof(GameObject)), new Vector3(20, 0, 0), Quaternion.identity);
                 }
             }
             if(reader.IsStartElement("Element1"))
@@ -102,7 +102,7 @@ public class SaveXML : MonoBehaviour
                 else
                 {
                     nameofprefab[1] = reader.ReadString();
-                    GameObject IceSpike = Instantiate(Resources.Load(nameofprefab[1], typeof(GameObject)), new Vector3(40, 0, 0), Quaternion.identity) as GameObject;
+                    Instantiate(Resources.Load(nameofprefab[1], typeof(GameObject)), new Vector3(40, 0, 0), Quaternion.identity);
                 }
             }
             if(reader.IsStartElement("Element2"))
@@ -114,7 +114,7 @@ public class SaveXML : MonoBehaviour
                 else
                 {
                     nameofprefab[2] = reader.ReadString();
-                    GameObject Gravitation = Instantiate(Resources.Load(nameofprefab[2], typeof(GameObject)), new Vector3(60, 0, 0), Quaternion.identity) as GameObject;
+                    Instantiate(Resources.Load(nameofprefab[2], typeof(GameObject)), new Vector3(60, 0, 0), Quaternion.identity);
                 }
             }
             if(reader.IsStartElement("Element3"))
@@ -126,7 +126,7 @@ public class SaveXML : MonoBehaviour
                 else
                 {
                     nameofprefab[3] = reader.ReadString();
-                   GameObject RotatePropellerHook = Instantiate(Resources.Load(nameofprefab[3], typeof(GameObject)), new Vector3(80, 0, 0), Quaternion.identity) as GameObject;
+                    Instantiate(Resources.Load(nameofprefab[3], typeof(GameObject)), new Vector3(80, 0, 0), Quaternion.identity);
                 }
             }
             if(reader.IsStartElement("Element4"))
@@ -138,7 +138,7 @@ public class SaveXML : MonoBehaviour
                 else
                 {
                     nameofprefab[4] = reader.ReadString();
-                    GameObject VerticalLennonHook = Instantiate(Resources.Load(nameofprefab[4], typeof(GameObject)), new Vector3(100, 0, 0), Quaternion.identity) as GameObject;
+                    Instantiate(Resources.Load(nameofprefab[4], typeof(GameObject)), new Vector3(100, 0, 0), Quaternion.identity);
                 }
             }
             if(reader.IsStartElement("Element5"))
@@ -150,7 +150,7 @@ public class SaveXML : MonoBehaviour
                 else
                 {
                     nameofprefab[5] = reader.ReadString();
-                    GameObject VerticalPropellerHook = Instantiate(Resources.Load(nameofprefab[5], typeof(GameObject)), new Vector3(120, 0, 0), Quaternion.identity) as GameObject;
+                    Instantiate(Resources.Load(nameofprefab[5], typeof(GameObject)), new Vector3(120, 0, 0), Quaternion.identity);
                 }
             }
             if(reader.IsStartElement("Element6"))
@@ -162,7 +162,7 @@ public class SaveXML : MonoBehaviour
                 else
                 {
                     nameofprefab[6] = reader.ReadString();
-                    GameObject Gravitation1 = Instantiate(Resources.Load(nameofprefab[6], typeof(GameObject)), new Vector3(140, 0, 0), Quaternion.identity) as GameObject;
+                    Instantiate(Resources.Load(nameofprefab[6], typeof(GameObject)), new Vector3(140, 0, 0), Quaternion.identity);
                 }
             }
             if(reader.IsStartElement("Element7"))
@@ -174,7 +174,7 @@ public class SaveXML : MonoBehaviour
                 else
                 {
                     nameofprefab[7] = reader.ReadString();
-                    GameObject SimpleCoin = Instantiate(Resources.Load(nameofprefab[7], typeof(GameObject)), new Vector3(160, 0, 0), Quaternion.identity) as GameObject;
+                    Instantiate(Resources.Load(nameofprefab[7], typeof(GameObject)), new Vector3(160, 0, 0), Quaternion.identity);
                 }
             }
             if(reader.IsStartElement("Element8"))
@@ -186,7 +186,7 @@ public class SaveXML : MonoBehaviour
                 else
                 {
                     nameofprefab[8] = reader.ReadString();
-                    GameObject HasrdCoin = Instantiate(Resources.Load(nameofprefab[8], typeof(GameObject)), new Vector3(180, 0, 0), Quaternion.identity) as GameObject;
+                    Instantiate(Resources.Load(nameofprefab[8], typeof(GameObject)), new Vector3(180, 0, 0), Quaternion.identity);
                 }
             }
             if(reader.IsStartElement("Element9"))
@@ -198,7 +198,7 @@ public class SaveXML : MonoBehaviour
                 else
                 {
                     nameofprefab[9] = reader.ReadString();
-                    GameObject FinishPrefab = Instantiate(Resources.Load(nameofprefab[9], typeof(GameObject)), new Vector3(200, 0, 0), Quaternion.identity) as GameObject;
+                    Instantiate(Resources.Load(nameofprefab[9], typeof(GameObject)), new Vector3(200, 0, 0), Quaternion.identity);
                 }
             }
         }
