@@ -131,8 +131,7 @@ public class AICreatorUp : MonoBehaviour {
     DeathPosMiracle = new Vector3(ground.transform.position.x + 3 + X / 2, GroundPos.y - 0.5f, 0);
   }
   public void UltraJumpGetPos() {
-    float One = X / 2;
-    UltraJumpPos = new Vector3(ground.transform.position.x - 1.5f + One, 1f, 0f);
+    UltraJumpPos = new Vector3(ground.transform.position.x - 1.5f + X / 2, 1f, 0f);
     ultrajump = Instantiate(UltraJump, UltraJumpPos, Quaternion.identity);
     ultrajump.transform.localScale = new Vector3(3, 1, 1);
     ultrajump.transform.parent = Level;

@@ -15,8 +15,6 @@ public class LoadingDataLevel : MonoBehaviour
         GroundNumber = PlayerPrefs.GetInt(GroundNumberString, 0);
 
         fileName += GroundNumber.ToString();
-
-        string e = PlayerPrefs.GetString(fileName, "notfound");
     }
     void Start()
     {
@@ -33,19 +31,18 @@ public class LoadingDataLevel : MonoBehaviour
     }
     public void Loading()
     {
-        string a = PlayerPrefs.GetString(fileName, "notfound");
-        if (a != "notfound")
+        string data = PlayerPrefs.GetString(fileName, "notfound");
+        if (data != "notfound")
         {
-            string[] parts = a.Split(new string[] { ",", "(", ")", " " }, System.StringSplitOptions.RemoveEmptyEntries);
-            values = parts;
+            values = data.Split(new string[] { ",", "(", ")", " " }, System.StringSplitOptions.RemoveEmptyEntries);
             pos.x = float.Parse(values[0], CultureInfo.InvariantCulture);
             pos.y = float.Parse(values[1], CultureInfo.InvariantCulture);
             pos.z = float.Parse(values[2], CultureInfo.InvariantCulture);
             scale.x = float.Parse(values[3], CultureInfo.InvariantCulture);
             scale.y = float.Parse(values[4], CultureInfo.InvariantCulture);
             scale.z = float.Parse(values[5], CultureInfo.InvariantCulture);
-            GameObject gameObject = Instantiate(Ground, pos, Quaternion.identity);
-            gameObject.transform.localScale = new Vector3(scale.x, scale.y, scale.z);
+            GameObject ground = Instantiate(Ground, pos, Quaternion.identity);
+            ground.transform.localScale = new Vector3(scale.x, scale.y, scale.z);
         }
     }
 }

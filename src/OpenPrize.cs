@@ -34,9 +34,7 @@ public class OpenPrize : MonoBehaviour
     {
         currentDate = System.DateTime.Now;
 
-        long temp = Convert.ToInt64(PlayerPrefs.GetString("DailyBox", "0"));
-
-        System.DateTime oldDate = System.DateTime.FromBinary(temp);
+        System.DateTime oldDate = System.DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("DailyBox", "0")));
 
         System.TimeSpan difference = currentDate.Subtract(oldDate);
 

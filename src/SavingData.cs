@@ -31,11 +31,10 @@ public class SavingData : MonoBehaviour
     }
     public void Loading()
     {
-        string a = PlayerPrefs.GetString(fileName, "notfound");
-        if(a != "notfound")
+        string data = PlayerPrefs.GetString(fileName, "notfound");
+        if(data != "notfound")
         {
-            string[] parts = a.Split(new string[] { ",", "(", ")", " " }, System.StringSplitOptions.RemoveEmptyEntries);
-            values = parts;
+            values = data.Split(new string[] { ",", "(", ")", " " }, System.StringSplitOptions.RemoveEmptyEntries);
             pos.x = float.Parse(values[0], CultureInfo.InvariantCulture);
             pos.y = float.Parse(values[1], CultureInfo.InvariantCulture);
             pos.z = float.Parse(values[2], CultureInfo.InvariantCulture);
