@@ -10,7 +10,7 @@ public class LevelController : MonoBehaviour
     public Timer timer;
     public int NumberOfChallenge;
     public string NumberOfChallengeString = string.Empty;
-    private GameObject levelname;
+    private GameObject CPNS;
     public int Reward;
     public float Experience;
     public int PrizeLevel;
@@ -19,15 +19,15 @@ public class LevelController : MonoBehaviour
 
     private void Awake()
     {
-        levelname = GameObject.Find("ChallengePanelNumberString");
-        AiCreator.LastCircle = levelname.GetComponent<ChallengePanelNumberString>().LastCircle;
-        NumberOfChallengeString = levelname.GetComponent<ChallengePanelNumberString>().WhataLevelisLoad;
-        NumberOfChallenge = PlayerPrefs.GetInt(levelname.GetComponent<ChallengePanelNumberString>().WhataLevelisLoad);
-        Reward = levelname.GetComponent<ChallengePanelNumberString>().RewardForLevel;
-        Experience = levelname.GetComponent<ChallengePanelNumberString>().Experience;
-        PrizeLevel = levelname.GetComponent<ChallengePanelNumberString>().PrizeLevel;
-        Checkpoint = levelname.GetComponent<ChallengePanelNumberString>().Checkpoint;
-        levelname.GetComponent<ChallengePanelNumberString>().DestroyYourself();
+        CPNS = GameObject.Find("ChallengePanelNumberString");
+        AiCreator.LastCircle = CPNS.GetComponent<ChallengePanelNumberString>().LastCircle;
+        NumberOfChallengeString = CPNS.GetComponent<ChallengePanelNumberString>().WhataLevelisLoad;
+        NumberOfChallenge = PlayerPrefs.GetInt(CPNS.GetComponent<ChallengePanelNumberString>().WhataLevelisLoad);
+        Reward = CPNS.GetComponent<ChallengePanelNumberString>().RewardForLevel;
+        Experience = CPNS.GetComponent<ChallengePanelNumberString>().Experience;
+        PrizeLevel = CPNS.GetComponent<ChallengePanelNumberString>().PrizeLevel;
+        Checkpoint = CPNS.GetComponent<ChallengePanelNumberString>().Checkpoint;
+        CPNS.GetComponent<ChallengePanelNumberString>().DestroyYourself();
     }
     private void Start()
     {
