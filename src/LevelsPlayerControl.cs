@@ -11,7 +11,7 @@ public class LevelsPlayerControl : MonoBehaviour
     public CameraFollow CF;
     public LevelsMenuController MC;
     public bool IsDied;
-    private string AULStirng = "AulString";
+    private string AULString = "AulString";
     private int LevelNumb;
     private int AUL;
     private GameObject CPNS;
@@ -26,7 +26,7 @@ public class LevelsPlayerControl : MonoBehaviour
     }
     private void Start()
     {
-        AUL = PlayerPrefs.GetInt(AULStirng, 0);
+        AUL = PlayerPrefs.GetInt(AULString, 0);
     }
     void Update()
     {
@@ -52,7 +52,7 @@ public class LevelsPlayerControl : MonoBehaviour
             if(LevelNumb == AUL)
             {
                 AUL++;
-                PlayerPrefs.SetInt(AULStirng, AUL);
+                PlayerPrefs.SetInt(AULString, AUL);
                 PlayerPrefs.Save();
                 GetReward.RunPayRewardLevels();
                 GetReward.Experience = 50f;
@@ -117,7 +117,7 @@ public class LevelsPlayerControl : MonoBehaviour
                 AUL++;
                 GetReward.RunPayRewardLevels();
                 GetReward.Experience = 50f;
-                PlayerPrefs.SetInt(AULStirng, AUL);
+                PlayerPrefs.SetInt(AULString, AUL);
                 PlayerPrefs.Save();
                 SceneManager.LoadScene("MainMenu");
             }
@@ -141,7 +141,7 @@ public class LevelsPlayerControl : MonoBehaviour
             AUL++;
             GetReward.RunPayRewardLevels();
             GetReward.Experience = 50f;
-            PlayerPrefs.SetInt(AULStirng, AUL);
+            PlayerPrefs.SetInt(AULString, AUL);
             PlayerPrefs.Save();
             SceneManager.LoadScene("MainMenu");
         }

@@ -7,7 +7,7 @@ public class LoadLevels : MonoBehaviour
     public int LevelNumber;
     public int AUL;
     private bool CanLoad;
-    private string AULStirng = "AulString";
+    private string AULString = "AulString";
     public string LevelName = "Level";
     public ChallengePanelNumberString CPNS;
     public GameObject Lock;
@@ -15,11 +15,11 @@ public class LoadLevels : MonoBehaviour
     private int LastCircle;
     void Start()
     {
-        AUL = PlayerPrefs.GetInt(AULStirng, 0);
+        AUL = PlayerPrefs.GetInt(AULString, 0);
         if(AUL == 0)
         {
             AUL = 1;
-            PlayerPrefs.SetInt(AULStirng, AUL);
+            PlayerPrefs.SetInt(AULString, AUL);
             PlayerPrefs.Save();
         }
         if (AUL >= LevelNumber)

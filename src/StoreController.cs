@@ -5,7 +5,7 @@ public class StoreController : MonoBehaviour
     public GameObject[] Players;
     public int CN;
     public int Cost;
-    private int CharacteriD;
+    private int CharacterID;
 
     public GameObject UseButton;
     public GameObject UsedNowButton;
@@ -14,12 +14,12 @@ public class StoreController : MonoBehaviour
 
     private void Start()
     {
-        CharacteriD = PlayerPrefs.GetInt("CharacterNumber", 0);
+        CharacterID = PlayerPrefs.GetInt("CharacterNumber", 0);
     }
 
     public void ActivateCharacter(int CharacterNumber)
     {
-        CharacteriD = PlayerPrefs.GetInt("CharacterNumber", 0);
+        CharacterID = PlayerPrefs.GetInt("CharacterNumber", 0);
 
         foreach (GameObject Player in Players)
         {
@@ -31,7 +31,7 @@ public class StoreController : MonoBehaviour
         Cost = Players[CharacterNumber].GetComponent<RarityController>().Cost;
 
 
-        if (Players[CharacterNumber].GetComponent<RarityController>().unlockedamount >= Players[CharacterNumber].GetComponent<RarityController>().totalamount && CharacteriD != CharacterNumber && CharacteriD !=CharacterNumber)
+        if (Players[CharacterNumber].GetComponent<RarityController>().unlockedamount >= Players[CharacterNumber].GetComponent<RarityController>().totalamount && CharacterID != CharacterNumber && CharacterID !=CharacterNumber)
         {
             UseButton.SetActive(true);
             UsedNowButton.SetActive(false);
@@ -39,7 +39,7 @@ public class StoreController : MonoBehaviour
             BlueLights.SetActive(true);
             print("22");
         }
-        if (CharacteriD ==CharacterNumber)
+        if (CharacterID ==CharacterNumber)
         {
             UseButton.SetActive(false);
             UsedNowButton.SetActive(true);

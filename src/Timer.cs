@@ -73,7 +73,7 @@ public class Timer : MonoBehaviour
         Player.isKinematic = false;
      }
 
-    private void TimerInSeceond()
+    private void TimerInSecond()
     {
         var minute = Mathf.Floor(timer / 60);
         var second = Mathf.Floor(timer % 60);

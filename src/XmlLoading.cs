@@ -54,7 +54,7 @@ public class XmlLoading : MonoBehaviour
 
     public GameObject JumpLanding;
     private GameObject jumpLanding;
-    private Vector3 JumpLandingtPos;
+    private Vector3 JumpLandingPos;
     private Vector3 JumpLandingScale;
 
 
@@ -349,13 +349,13 @@ public class XmlLoading : MonoBehaviour
                     default:
                         values = data.Split(new string[] { ",", "(", ")", " " }, StringSplitOptions.RemoveEmptyEntries);
 
-                        JumpLandingtPos.x = float.Parse(values[0], CultureInfo.InvariantCulture);
-                        JumpLandingtPos.y = float.Parse(values[1], CultureInfo.InvariantCulture);
-                        JumpLandingtPos.z = float.Parse(values[2], CultureInfo.InvariantCulture);
+                        JumpLandingPos.x = float.Parse(values[0], CultureInfo.InvariantCulture);
+                        JumpLandingPos.y = float.Parse(values[1], CultureInfo.InvariantCulture);
+                        JumpLandingPos.z = float.Parse(values[2], CultureInfo.InvariantCulture);
                         JumpLandingScale.x = float.Parse(values[3], CultureInfo.InvariantCulture);
                         JumpLandingScale.y = float.Parse(values[4], CultureInfo.InvariantCulture);
                         JumpLandingScale.z = float.Parse(values[5], CultureInfo.InvariantCulture);
-                        jumpLanding = Instantiate(JumpLanding, JumpLandingtPos, Quaternion.identity);
+                        jumpLanding = Instantiate(JumpLanding, JumpLandingPos, Quaternion.identity);
                         jumpLanding.transform.localScale = new Vector3(JumpLandingScale.x, JumpLandingScale.y, JumpLandingScale.z);
                         jumpLanding.transform.parent = Level;
                         break;
