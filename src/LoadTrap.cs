@@ -163,8 +163,8 @@ public class LoadTrap : MonoBehaviour
     public void EasyTrap()
     {
         TrapPos = new Vector3(transform.position.x + 1.25f, transform.position.y + 4, transform.position.z);
-        GameObject el0 = Instantiate(Traps[0], TrapPos, Quaternion.identity);
-        el0.transform.parent = Level;
+        GameObject MyTrap = Instantiate(Traps[0], TrapPos, Quaternion.identity);
+        MyTrap.transform.parent = Level;
     }
 
     public void two_MovingDeathOnePlanes()
@@ -173,10 +173,10 @@ public class LoadTrap : MonoBehaviour
         float minRandomX = transform.position.x - GroundSize / 2f + 8.5f;
         float maxRandomX = transform.position.x + GroundSize / 2f - 6.5f;
         TrapPos = new Vector3(minRandomX, transform.position.y + 3, transform.position.z);
-        GameObject el1 = Instantiate(Traps[1], TrapPos, Quaternion.identity);
-        Transform trapPos1 = el1.GetComponentInChildren<Transform>().Find("2 - MovingDestination").transform;
-        trapPos1.position = new Vector3(maxRandomX, transform.position.y + 3, transform.position.z);
-        el1.transform.parent = Level;
+        GameObject MyTrap = Instantiate(Traps[1], TrapPos, Quaternion.identity);
+        Transform Moving = MyTrap.GetComponentInChildren<Transform>().Find("2 - MovingDestination").transform;
+        Moving.position = new Vector3(maxRandomX, transform.position.y + 3, transform.position.z);
+        MyTrap.transform.parent = Level;
     }
 
     public void Three_MovingDeathTwoPlanes()
@@ -185,10 +185,10 @@ public class LoadTrap : MonoBehaviour
         float minRandomX = transform.position.x - GroundSize / 2f + 8.5f;
         float maxRandomX = transform.position.x + GroundSize / 2f - 6.5f;
         TrapPos = new Vector3(minRandomX, transform.position.y + 9.5f, transform.position.z);
-        GameObject el1 = Instantiate(Traps[2], TrapPos, Quaternion.identity);
-        Transform trapPos1 = el1.GetComponentInChildren<Transform>().Find("3 - MovingDeathTwoPlanes").transform;
-        trapPos1.position = new Vector3(maxRandomX, transform.position.y + 9.5f, transform.position.z);
-        el1.transform.parent = Level;
+        GameObject MyTrap = Instantiate(Traps[2], TrapPos, Quaternion.identity);
+        Transform Moving = MyTrap.GetComponentInChildren<Transform>().Find("3 - MovingDeathTwoPlanes").transform;
+        Moving.position = new Vector3(maxRandomX, transform.position.y + 9.5f, transform.position.z);
+        MyTrap.transform.parent = Level;
     }
 
 
@@ -196,16 +196,16 @@ public class LoadTrap : MonoBehaviour
     public void Four_StayJellyPlane()
     {
         TrapPos = new Vector3(transform.position.x + 1f, transform.position.y + 0f, 0f);
-        GameObject el3 = Instantiate(Traps[3], TrapPos, Quaternion.identity);
-        el3.transform.parent = Level;
+        GameObject MyTrap = Instantiate(Traps[3], TrapPos, Quaternion.identity);
+        MyTrap.transform.parent = Level;
     }
 
 
     public void Fifth_ThreeSpinPlanes()
     {
         TrapPos = new Vector3(transform.position.x + 2f, transform.position.y + 6, transform.position.z);
-        GameObject el4 = Instantiate(Traps[4], TrapPos, Quaternion.identity);
-        el4.transform.parent = Level;
+        GameObject MyTrap = Instantiate(Traps[4], TrapPos, Quaternion.identity);
+        MyTrap.transform.parent = Level;
     }
 
 
@@ -213,29 +213,29 @@ public class LoadTrap : MonoBehaviour
     {
         GroundSize = transform.localScale.x;
         TrapPos = new Vector3(transform.position.x + 0, transform.position.y + 8.5f, transform.position.z);
-        GameObject el5 = Instantiate(Traps[5], TrapPos, Quaternion.identity);
-        Transform trapPos5 = el5.GetComponentInChildren<Transform>().Find("6 - MovingDestination").transform;
-        trapPos5.position = new Vector3(transform.position.x + 1.5f, transform.position.y + 1.5f, transform.position.z);
-        el5.transform.parent = Level;
+        GameObject MyTrap = Instantiate(Traps[5], TrapPos, Quaternion.identity);
+        Transform Moving = MyTrap.GetComponentInChildren<Transform>().Find("6 - MovingDestination").transform;
+        Moving.position = new Vector3(transform.position.x + 1.5f, transform.position.y + 1.5f, transform.position.z);
+        MyTrap.transform.parent = Level;
     }
 
     public void Seven_VerticalMovingDeathThreePlanes()
     {
         GroundSize = transform.localScale.x;
         TrapPos = new Vector3(transform.position.x + 0, transform.position.y + 8.5f, transform.position.z);
-        GameObject el6 = Instantiate(Traps[6], TrapPos, Quaternion.identity);
-        Transform trapPos6 = el6.GetComponentInChildren<Transform>().Find("7 - MovingDestination").transform;
-        trapPos6.position = new Vector3(transform.position.x + 2.5f, transform.position.y + 1.5f, transform.position.z);
-        el6.transform.parent = Level;
+        GameObject MyTrap = Instantiate(Traps[6], TrapPos, Quaternion.identity);
+        Transform Moving = MyTrap.GetComponentInChildren<Transform>().Find("7 - MovingDestination").transform;
+        Moving.position = new Vector3(transform.position.x + 2.5f, transform.position.y + 1.5f, transform.position.z);
+        MyTrap.transform.parent = Level;
     }
 
     public void Eight_VerticalMovingDeathTwoBigPlanes()
     {
         TrapPos = new Vector3(transform.position.x + 2, transform.position.y + 9f, transform.position.z);
-        GameObject el7 = Instantiate(Traps[7], TrapPos, Quaternion.identity);
-        Transform trapPos7 = el7.GetComponentInChildren<Transform>().Find("8 - MovingDestination").transform;
-        trapPos7.position = new Vector3(transform.position.x - 3f, transform.position.y + 1, transform.position.z);
-        el7.transform.parent = Level;
+        GameObject MyTrap = Instantiate(Traps[7], TrapPos, Quaternion.identity);
+        Transform Moving = MyTrap.GetComponentInChildren<Transform>().Find("8 - MovingDestination").transform;
+        Moving.position = new Vector3(transform.position.x - 3f, transform.position.y + 1, transform.position.z);
+        MyTrap.transform.parent = Level;
     }
 
     public void Nine_MovingDeathTwoPlanesNotNoSmooth()
@@ -244,48 +244,48 @@ public class LoadTrap : MonoBehaviour
         float minRandomX = transform.position.x - GroundSize / 2f + 8.5f;
         float maxRandomX = transform.position.x + GroundSize / 2f - 6.5f;
         TrapPos = new Vector3(minRandomX, transform.position.y + 8.5f, transform.position.z);
-        GameObject el8 = Instantiate(Traps[8], TrapPos, Quaternion.identity);
-        Transform trapPos8 = el8.GetComponentInChildren<Transform>().Find("9 - MovingDestination").transform;
-        trapPos8.position = new Vector3(maxRandomX, transform.position.y + 8.5f, transform.position.z);
-        el8.transform.parent = Level;
+        GameObject MyTrap = Instantiate(Traps[8], TrapPos, Quaternion.identity);
+        Transform Moving = MyTrap.GetComponentInChildren<Transform>().Find("9 - MovingDestination").transform;
+        Moving.position = new Vector3(maxRandomX, transform.position.y + 8.5f, transform.position.z);
+        MyTrap.transform.parent = Level;
     }
 
 
     public void Ten_FewPlanesSize4()
     {
         TrapPos = new Vector3(transform.position.x + 1.25f, transform.position.y +0, transform.position.z);
-        GameObject el9 = Instantiate(Traps[9], TrapPos, Quaternion.identity);
-        el9.transform.parent = Level;
+        GameObject MyTrap = Instantiate(Traps[9], TrapPos, Quaternion.identity);
+        MyTrap.transform.parent = Level;
     }
 
     public void Eleven_JellyRow()
     {
         TrapPos = new Vector3(transform.position.x + 0f, transform.position.y + 0, 0f);
-        GameObject el10 = Instantiate(Traps[10], TrapPos, Quaternion.identity);
-        el10.transform.parent = Level;
+        GameObject MyTrap = Instantiate(Traps[10], TrapPos, Quaternion.identity);
+        MyTrap.transform.parent = Level;
     }
 
 
     public void Twelve_ThreeSpinPlanesDifferent()
     {
         TrapPos = new Vector3(transform.position.x + 1.5f, transform.position.y + 6, transform.position.z);
-        GameObject el11 = Instantiate(Traps[11], TrapPos, Quaternion.identity);
-        el11.transform.parent = Level;
+        GameObject MyTrap = Instantiate(Traps[11], TrapPos, Quaternion.identity);
+        MyTrap.transform.parent = Level;
     }
 
 
     public void Thirteen_RollingJellyTrap()
     {
         TrapPos = new Vector3(transform.position.x + 2.25f, transform.position.y + 0f, 0f);
-        GameObject el12 = Instantiate(Traps[12], TrapPos, Quaternion.identity);
-        el12.transform.parent = Level;
+        GameObject MyTrap = Instantiate(Traps[12], TrapPos, Quaternion.identity);
+        MyTrap.transform.parent = Level;
     }
 
     public void Fourteen_BigJellyPlane()
     {
         TrapPos = new Vector3(transform.position.x + 2f, transform.position.y + 0f, transform.position.z);
-        GameObject el13 = Instantiate(Traps[13], TrapPos, Quaternion.identity);
-        el13.transform.parent = Level;
+        GameObject MyTrap = Instantiate(Traps[13], TrapPos, Quaternion.identity);
+        MyTrap.transform.parent = Level;
     }
 
 
@@ -294,7 +294,7 @@ public class LoadTrap : MonoBehaviour
         GroundSize = transform.localScale.x;
         float minRandomX = transform.position.x - 4.5f;
         TrapPos = new Vector3(minRandomX, transform.position.y + 0, transform.position.z);
-        GameObject el14 = Instantiate(Traps[14], TrapPos, Quaternion.identity);
-        el14.transform.parent = Level;
+        GameObject MyTrap = Instantiate(Traps[14], TrapPos, Quaternion.identity);
+        MyTrap.transform.parent = Level;
     }
 }
